@@ -1,4 +1,4 @@
-// Small working replacement for the SF framework's singleton, asset loading and data list.
+// Small working replacement for the SF framework: singleton, asset loading, data list.
 using System.Collections.Generic;
 using UnityEngine;
 

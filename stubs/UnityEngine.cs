@@ -1,4 +1,4 @@
-// Plain stand-in for the Unity engine (the host, not rebuilt): only what the library uses.
+// Plain stand-in for the Unity engine: only what the library uses.
 using System;
 
 namespace UnityEngine

@@ -38,13 +38,19 @@ public class GameDataTests
         var b = new Item { id = "b" };
         var list = new SDataList();
         list.rows.AddRange(new Object[] { a, b, new ScriptableObject() });
-        var database = new ItemDatabase();
-        typeof(GameDatabase<Item>).GetField("rawDatas", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(database, list);
+        ItemDatabase Database()
+        {
+            var database = new ItemDatabase();
+            typeof(GameDatabase<Item>).GetField("rawDatas", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(database, list);
+            return database;
+        }
+        Assert.True(Database().TryGetData("b", out var found) && found == b);
+        Assert.True(Database().CheckContainData("a"));
+        Assert.Equal(2, Database().Count);
+        Assert.Equal(new[] { a, b }, Database().GetAllData());
+        var database = Database();
         Assert.Same(a, database.GetData("a"));
         Assert.Null(database.GetData("c"));
-        Assert.Equal(2, database.Count);
-        Assert.True(database.TryGetData("b", out var found) && found == b);
-        Assert.True(database.CheckContainData("a"));
         var newA = new Item { id = "a" };
         database.AddData(newA);
         Assert.Equal(new[] { newA, b }, database.GetAllData());

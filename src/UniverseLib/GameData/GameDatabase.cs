@@ -12,6 +12,10 @@ namespace Undying.GameData
         {
             get
             {
+                if (!inited)
+                {
+                    InitDatabase();
+                }
                 return dataDic.Count;
             }
         }
@@ -62,6 +66,10 @@ namespace Undying.GameData
 
         public bool TryGetData(string id, out T item)
         {
+            if (!inited)
+            {
+                InitDatabase();
+            }
             if (dataDic.TryGetValue(id, out item))
             {
                 return true;
@@ -72,11 +80,19 @@ namespace Undying.GameData
 
         public T[] GetAllData()
         {
+            if (!inited)
+            {
+                InitDatabase();
+            }
             return dataDic.Values.ToArray();
         }
 
         public bool CheckContainData(string id)
         {
+            if (!inited)
+            {
+                InitDatabase();
+            }
             return dataDic.ContainsKey(id);
         }
     }
